@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using DaneKolDoZestBlok;
@@ -32,32 +33,30 @@ namespace Filtrowanie.Tests
         public void KolumnaZapisanaOdczytujeSieTakSamo()
         {
             string sciezka = Path.GetTempFileName();
-            KolekcjaKolumn zapisana = new KolekcjaKolumn();
-            zapisana.LstKolumna.Add(new Kolumna());
-            zapisana.LstKolumna.Add(new Kolumna { LstFiltrStringiAll = new ObservableCollection<string> { "1", "2,5", "żółw" } });
-            Serializer.SerializeObjectToXMLFile(zapisana, sciezka);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "kolumny.xml"), sciezka, true);
 
             // As the program does: read the file, change the chosen column, rewrite the whole file.
             KolekcjaKolumn kolKol = Serializer.DeserializeXMLFileToObject<KolekcjaKolumn>(sciezka);
             Kolumna kolumna = kolKol.LstKolumna[2 - 1];
-            Assert.Equal(new[] { "1", "2,5", "żółw" }, kolumna.LstFiltrStringiAll);
-            kolumna.LstFiltrStringiPoFiltrowaniu = new ObservableCollection<string> { "żółw" };
+            Assert.Equal(new[] { "5", "12", "7.5", "3,25", "100", "0.5", "jabłko", "gruszka" }, kolumna.LstFiltrStringiAll);
+            Assert.Equal(new[] { "5", "12", "3,25", "jabłko" }, kolumna.LstFiltrStringiPoFiltrowaniu);
+            kolumna.LstFiltrStringiPoFiltrowaniu = new ObservableCollection<string> { "jabłko" };
             kolumna.SFiltrLiczOperator1 = "większe niż";
             kolumna.SFiltrLiczWartosc1 = "2";
-            kolumna.BFiltrLiczCzyAND = true;
-            kolumna.SFiltrSlowny = "ż";
+            kolumna.BFiltrLiczCzyAND = false;
+            kolumna.SFiltrSlowny = "ł";
             kolumna.BCzyFiltr = true;
             Serializer.SerializeObjectToXMLFile(kolKol, sciezka);
 
             Kolumna odczytana = Serializer.DeserializeXMLFileToObject<KolekcjaKolumn>(sciezka).LstKolumna[1];
             File.Delete(sciezka);
-            Assert.Equal(new[] { "1", "2,5", "żółw" }, odczytana.LstFiltrStringiAll);
-            Assert.Equal(new[] { "żółw" }, odczytana.LstFiltrStringiPoFiltrowaniu);
+            Assert.Equal(new[] { "5", "12", "7.5", "3,25", "100", "0.5", "jabłko", "gruszka" }, odczytana.LstFiltrStringiAll);
+            Assert.Equal(new[] { "jabłko" }, odczytana.LstFiltrStringiPoFiltrowaniu);
             Assert.Equal("większe niż", odczytana.SFiltrLiczOperator1);
             Assert.Equal("2", odczytana.SFiltrLiczWartosc1);
             Assert.Null(odczytana.SFiltrLiczWartosc2);
-            Assert.True(odczytana.BFiltrLiczCzyAND);
-            Assert.Equal("ż", odczytana.SFiltrSlowny);
+            Assert.False(odczytana.BFiltrLiczCzyAND);
+            Assert.Equal("ł", odczytana.SFiltrSlowny);
             Assert.True(odczytana.BCzyFiltr);
         }
     }
