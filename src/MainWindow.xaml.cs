@@ -217,8 +217,8 @@ namespace Filtrowanie
             Button button = (Button)sender;
             //dalsze czynnos maja ustawic filtrLiczb okno przed przyciskiem filtrliczb w mainwindow
             Point point = button.PointToScreen(new Point(0,0));
-            oknoFiltrLiczb.Left = point.X - 0;
-            oknoFiltrLiczb.Top = point.Y - 0;
+            oknoFiltrLiczb.Left = point.X;
+            oknoFiltrLiczb.Top = point.Y;
 
             oknoFiltrLiczb.ShowDialog();
 
